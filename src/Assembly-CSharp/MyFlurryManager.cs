@@ -78,6 +78,7 @@ public class MyFlurryManager : MonoBehaviour {
   void adNotAvailableForSpaceEvent(string adSpace) {
     Debug.Log("My Flurry adNotAvailableForSpaceEvent: " + adSpace);
     if ( adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER) ) {
+      FlurryAndroid.removeAd(adSpace);
       AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowBanner_TryAnother("flurry");
       isBannerVisible = false;
     }
@@ -96,6 +97,7 @@ public class MyFlurryManager : MonoBehaviour {
   void spaceDidFailToReceiveAdEvent(string adSpace) {
     Debug.Log("My Flurry spaceDidFailToReceiveAdEvent: " + adSpace);
     if ( adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER) ) {
+      FlurryAndroid.removeAd(adSpace);
       AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowBanner_TryAnother("flurry");
       isBannerVisible = false;
     }

@@ -1,0 +1,5 @@
+// Empty shows no banner
+public enum MyBannerSizeEnum {
+  Empty,
+  Banner
+}

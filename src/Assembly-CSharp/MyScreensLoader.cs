@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class MyScreensLoader : MonoBehaviour {
+  private GameObject currentScreen;
+  private GameObject previousScreen;
+
+  // Start at the SplashScreen, then go on to choose a category
+  public void StartInterface() {
+    OpenSpecificScreen(MyScreensEnum.SplashScreen);
+    OpenSpecificScreen(MyScreensEnum.ChooseCategoryScreen);
+  }
+
+  // Hide the open screen and show the named one (found even while it is hidden)
+  public void OpenSpecificScreen(MyScreensEnum screen) {
+    ShowScreen(GameObject.Find("/UI Root/Camera").transform.Find(screen.ToString()).gameObject);
+  }
+
+  // Return to the screen that was open before this one
+  public void GoBack() {
+    ShowScreen(previousScreen);
+  }
+
+  private void ShowScreen(GameObject screen) {
+    if (currentScreen != null) {
+      currentScreen.SetActive(false);
+    }
+    previousScreen = currentScreen;
+    currentScreen = screen;
+    currentScreen.SetActive(true);
+  }
+}
