@@ -28,8 +28,7 @@ public static class MyExample {
   // A click reaches the object's listeners, unless it is a disabled button
   public static void Click(string name) {
     GameObject target = GameObject.Find(name);
-    UIButton button = target == null ? null : target.GetComponent<UIButton>();
-    if (target == null || button != null && !button.isEnabled) {
+    if (target == null || IsDisabledButton(target)) {
       Console.WriteLine("Nothing to click: " + name);
     } else {
       target.SendMessage("OnClick");
@@ -47,12 +46,16 @@ public static class MyExample {
     UILabel label = go.GetComponent<UILabel>();
     UISprite sprite = go.GetComponent<UISprite>();
     UISlider slider = go.GetComponent<UISlider>();
-    UIButton button = go.GetComponent<UIButton>();
-    text.AppendLine(indent + go.name + (go.GetComponent<UIEventListener>() != null ? (button != null && !button.isEnabled ? " [disabled button]" : " [button]") : "")
+    text.AppendLine(indent + go.name + (go.GetComponent<UIEventListener>() != null ? (IsDisabledButton(go) ? " [disabled button]" : " [button]") : "")
       + (label != null ? ": " + label.text : "") + (sprite != null && sprite.enabled ? ": (" + sprite.spriteName + ")" : "") + (slider != null ? ": " + slider.value.ToString("0.00") : ""));
     for (int i = 0; i < go.transform.childCount; i++) {
       if (go.transform.GetChild(i).gameObject.activeSelf) Describe(go.transform.GetChild(i).gameObject, indent + "  ", text);
     }
+  }
+
+  private static bool IsDisabledButton(GameObject go) {
+    UIButton button = go.GetComponent<UIButton>();
+    return button != null && !button.isEnabled;
   }
 
   private static void Build() {
