@@ -92,5 +92,10 @@ public class MyMenuTests {
     MyExample.Click("6003");
     Assert.Equal(3, PlayerPrefs.GetInt("LevelToPlay", 0));
     Assert.True(MyTestGame.IsOpen("PlayScreen"));
+
+    MyScreensLoader screens = GameObject.Find("GameManager").GetComponent<MyScreensLoader>();
+    screens.GoBack();
+    screens.GoBack();
+    Assert.True(MyTestGame.IsOpen("ChooseStageScreen"));
   }
 }

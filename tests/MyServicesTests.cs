@@ -98,7 +98,7 @@ public class MyServicesTests {
   }
 
   [Fact]
-  public void InAppAdButtonDownloadsItsIconOnceThenUsesTheCacheAndRefusesPathsOutside() {
+  public void InAppAdButtonDownloadsItsIconOnceThenUsesTheCacheCachesNoFailureAndRefusesPathsOutside() {
     MyTestGame.Start();
     string served = Path.Combine(MyTestGame.Folder, "..", "served");
     Directory.CreateDirectory(served + "/icons");
@@ -121,6 +121,14 @@ public class MyServicesTests {
     shown.mainTexture = null;
     button.appIcon = "app.png";
     Assert.Equal(2, shown.mainTexture.height);
+
+    // A failed download shows nothing and leaves no cache, so the icon comes once the server has it
+    shown.mainTexture = null;
+    button.appIcon = "new.png";
+    Assert.Null(shown.mainTexture);
+    File.WriteAllBytes(served + "/icons/new.png", icon);
+    button.appIcon = "new.png";
+    Assert.Equal(3, shown.mainTexture.width);
 
     shown.mainTexture = null;
     button.appIcon = "../x.png";

@@ -79,6 +79,9 @@ public class MyInAppAdButtonManager : MonoBehaviour {
       string iconURL = "http://dratavan.example/icons/" + _icon;
       WWW www = new WWW(iconURL);
       yield return www;
+      if ( !string.IsNullOrEmpty(www.error) ) {
+        yield break;
+      }
       
       UITexture texture_icon = gameObject.GetComponentInChildren<UITexture>();
       texture_icon.mainTexture = www.texture;
