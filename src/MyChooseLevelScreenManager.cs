@@ -60,7 +60,7 @@ public class MyChooseLevelScreenManager : MonoBehaviour {
 			//Define button properties
 			button.GetComponent<MyLevelButtonManager>().Category = category;
 			button.GetComponent<MyLevelButtonManager>().Image = MySecurityManager.AES_Decrypt(reader["logo_question"].ToString(),"YOUR_ENCRYPTION_KEY");
-			button.name = (6000+level).ToString();
+			button.name = (MyGameConstants.PREFIX_LEVEL_BUTTON_ID+level).ToString();
 			UIEventListener.Get(button).onClick = LevelButtonOnClick;
 			
 			//Check if there is a solved level in database
@@ -84,7 +84,7 @@ public class MyChooseLevelScreenManager : MonoBehaviour {
 	void LevelButtonOnClick(GameObject ReceivedGO)	{
 		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();
 
-		MyPlayerPrefsManager.saveLevelToPlay(int.Parse(ReceivedGO.name)-6000);
+		MyPlayerPrefsManager.saveLevelToPlay(int.Parse(ReceivedGO.name)-MyGameConstants.PREFIX_LEVEL_BUTTON_ID);
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenSpecificScreen(MyScreensEnum.PlayScreen);
 	}
 }

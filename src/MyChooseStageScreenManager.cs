@@ -73,7 +73,7 @@ public class MyChooseStageScreenManager : MonoBehaviour {
 				GameObject StageButton = NGUITools.AddChild(grid, EnabledStageButton_Prefab);
 				
 				//Define button properties
-				StageButton.name = (5000+stage).ToString();
+				StageButton.name = (MyGameConstants.PREFIX_STAGE_BUTTON_ID+stage).ToString();
 				UIEventListener.Get(StageButton).onClick = StageButtonOnClick;
 				StageButton.GetComponent<MyStageButtonManager>().StageText = Localization.Get("Stage") + " " + stage.ToString();
 				int numberOfLevels = MyDatabaseManager.LoadNumberOfLevelsFromDB(category, stage);
@@ -93,7 +93,7 @@ public class MyChooseStageScreenManager : MonoBehaviour {
 				GameObject StageButton = NGUITools.AddChild(grid, DisabledStageButton_Prefab);
 				
 				//Define button properties
-				StageButton.name = (5000+stage).ToString();
+				StageButton.name = (MyGameConstants.PREFIX_STAGE_BUTTON_ID+stage).ToString();
 				StageButton.GetComponent<MyStageButtonManager>().StageText = Localization.Get("Stage") + " " + stage.ToString();
 				StageButton.GetComponent<MyStageButtonManager>().StageProgressValue = 0f;
 				StageButton.GetComponent<MyStageButtonManager>().StageProgressBarText = string.Format(Localization.Get("LockedUntil"), levelsToUnlock);
@@ -114,7 +114,7 @@ public class MyChooseStageScreenManager : MonoBehaviour {
 	void StageButtonOnClick(GameObject ReceivedGO)	{
 		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();
 
-		int stage = int.Parse(ReceivedGO.name)-5000;
+		int stage = int.Parse(ReceivedGO.name)-MyGameConstants.PREFIX_STAGE_BUTTON_ID;
 		MyPlayerPrefsManager.saveStageToPlay(stage);
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenSpecificScreen(MyScreensEnum.ChooseLevelScreen);
 	}

@@ -9,7 +9,7 @@ public class MyGameManager : MonoBehaviour
   {
     // If player is new then give 1000 coins
     if (MyPlayerPrefsManager.loadZeroIfFirstTime() == 0) { // New player
-      MyPlayerPrefsManager.saveCoin(1000);
+      MyPlayerPrefsManager.saveCoin(MyGameConstants.COIN_FIRST_TIME);
       MyPlayerPrefsManager.saveZeroIfFirstTime(1);
     }
     
